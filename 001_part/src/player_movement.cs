@@ -563,9 +563,9 @@ public class player_movement : MonoBehaviour
 			}        
 		}        
 		is_to_push_again = true;
-		// is_to_push_again is always true here, so wait() runs on every GUI event while the
-		// countdown is on.
-		if (wait_time == is_to_push_again)
+		// is_to_push_again is always true here, so wait() runs on the Repaint event, once a frame,
+		// while the countdown is on.
+		if (wait_time == is_to_push_again && Event.current.type == EventType.Repaint)
 		{
 			wait();            
 		}        
@@ -622,9 +622,8 @@ public class player_movement : MonoBehaviour
 	public void  wait ()
 	{    
 		// The time is read before it is reduced, so the label starts at 00:05. The countdown ends
-		// once less than one second remains, after about four seconds of display. This runs from
-		// OnGUI, which Unity calls once per GUI event, so the time drops and the objects move once
-		// per event, not once per frame.
+		// once less than one second remains, after about four seconds of display. OnGUI runs this
+		// on the Repaint event alone, so the time drops and the objects move once per frame.
 		second = (int)(orignaltime % 60);
 		min =(int) (orignaltime /60);        
 		orignaltime -= Time.deltaTime;            

@@ -47,9 +47,14 @@ namespace UnityEngine
                 routines.Remove(routine);
                 Run(routine.routine);
             }
-            screen.Clear();
-            foreach (var script in scripts)
-                script.Send("OnGUI");
+            // OnGUI runs once for each GUI event of the frame; the screen keeps what Repaint drew.
+            foreach (var type in new[] { EventType.Layout, EventType.Repaint })
+            {
+                Event.current = new Event { type = type };
+                screen.Clear();
+                foreach (var script in scripts)
+                    script.Send("OnGUI");
+            }
             time += Time.deltaTime;
             click = null;
             touch = null;

@@ -36,6 +36,15 @@ namespace UnityEngine
         }
     }
 
+    // The GUI event that OnGUI is running for.
+    public class Event
+    {
+        public static Event current { get; internal set; }
+        public EventType type { get; internal set; }
+    }
+
+    public enum EventType { Layout, Repaint }
+
     public class GUISkin : Object
     {
         public GUIStyle[] customStyles;
