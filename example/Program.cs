@@ -55,9 +55,8 @@ public static class Game
             Set(movement, "wall" + n + "_obj", new GameObject("wall_" + n));
         foreach (var name in new[] { "rot", "empty", "MaincCamera", "start_camera", "temp_plane", "temp_wall", "med_sound", "pause_sound" })
             Set(movement, name, new GameObject(name));
-        foreach (var name in new[] { "SideCamera", "eat_obj", "sucess", "eat_sound", "END_sound" })
+        foreach (var name in new[] { "SideCamera", "eat_obj", "sucess", "eat_sound", "END_sound", "meu_sound" })
             Set(movement, name, new GameObject(name) { active = false });
-        new GameObject("meu_sound") { active = false };
         new GameObject("Destroy_planes");
         foreach (var field in typeof(player_movement).GetFields().Where(field => field.FieldType == typeof(Texture2D)))
             field.SetValue(movement, new Texture2D { name = field.Name });

@@ -11,7 +11,7 @@ public abstract class HostTest
 
     protected static bool Shows(string drawn) => Engine.screen.Contains(drawn);
 
-    protected static bool Active(string name) => GameObject.Find(name).active;
+    protected static bool Active(string name) => Engine.scene.First(obj => obj.name == name).active;
 
     protected static string Playing(string name) => GameObject.Find(name).GetComponent<Animation>().playing;
 

@@ -95,6 +95,7 @@ public class RunnerTests : HostTest
         Game.Run("wait 3.1");
         Assert.False(Active("MaincCamera"));
         Assert.True(Active("SideCamera"));
+        Assert.True(Active("meu_sound"));
         Assert.Equal("A_run", Playing("cat"));
         Game.Run("wait 2.6");
         Assert.Equal("A_jump_all", Playing("cat"));

@@ -332,14 +332,14 @@ public class player_movement : MonoBehaviour
 	}    
 	
 	/// <summary>
-	/// Turns on the object named meu_sound for two seconds, finding it by name each time.
+	/// Turns on meu_sound for two seconds.
 	/// </summary>
 	IEnumerator f_meu()
 	{
-		GameObject.Find("meu_sound").active = true;    
+		meu_sound.active = true;    
 		yield return new WaitForSeconds(2);
 		
-		GameObject.Find("meu_sound").active = false;        
+		meu_sound.active = false;        
 		meu_flag = false;        
 	}
 	IEnumerator f_sucess()

@@ -49,7 +49,8 @@ namespace UnityEngine
         public string tag { get; set; }
         public bool active { get; set; } = true;
 
-        public static GameObject Find(string name) => Engine.scene.FirstOrDefault(obj => obj.name == name);
+        // Inactive objects are not found.
+        public static GameObject Find(string name) => Engine.scene.FirstOrDefault(obj => obj.active && obj.name == name);
 
         public void SetActive(bool value) => active = value;
 
