@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class player_movement : MonoBehaviour 
@@ -399,62 +398,62 @@ public class player_movement : MonoBehaviour
 					}
 					
 				}
-				print(RuntimeServices.op_Addition("random number",Rnd_number));
-				print(RuntimeServices.op_Addition("previous number",prev_rnd));
+				print("random number" + Rnd_number);
+				print("previous number" + prev_rnd);
 				// After the loop above, Rnd_number always differs from prev_rnd, so only the
 				// number decides which section spawns.
 				if (Rnd_number == 2 && prev_rnd != Rnd_number)
 				{
 					wall2_clone = (GameObject)(GameObject.Instantiate(wall2_obj, new  Vector3(position.x , position.y , position.z ) , rot.transform.rotation));   
-					print(RuntimeServices.op_Addition("rndom number ",Rnd_number));
+					print("rndom number " + Rnd_number);
 					wall2 = true;
 				}
 				else if (Rnd_number == 3 && prev_rnd != Rnd_number)
 				{    
 					wall3_clone = (GameObject)(GameObject.Instantiate(wall3_obj, new  Vector3(position.x , position.y , position.z ) , rot.transform.rotation));  
-					print(RuntimeServices.op_Addition("rndom number ",Rnd_number));
+					print("rndom number " + Rnd_number);
 					wall3 = true;
 				}
 				else if (Rnd_number == 4 && prev_rnd != Rnd_number)
 				{          
 					wall4_clone = (GameObject)(GameObject.Instantiate(wall4_obj, new  Vector3(position.x , position.y , position.z ) , rot.transform.rotation));  
-					print(RuntimeServices.op_Addition("rndom number ",Rnd_number));
+					print("rndom number " + Rnd_number);
 					wall4 = true;
 				}
 				if (Rnd_number == 5 && prev_rnd != Rnd_number)
 				{
 					wall5_clone = (GameObject)(GameObject.Instantiate(wall5_obj, new  Vector3(position.x , position.y , position.z ) , rot.transform.rotation));  
-					print(RuntimeServices.op_Addition("rndom number ",Rnd_number));
+					print("rndom number " + Rnd_number);
 					wall5 = true;            
 				}
 				if (Rnd_number == 6 && prev_rnd != Rnd_number)
 				{ 
 					wall6_clone = (GameObject)(GameObject.Instantiate(wall6_obj, new  Vector3(position.x , position.y , position.z ) , rot.transform.rotation));  
-					print(RuntimeServices.op_Addition("rndom number ",Rnd_number));
+					print("rndom number " + Rnd_number);
 					wall6 = true;            
 				}
 				if (Rnd_number == 7 && prev_rnd != Rnd_number)
 				{
 					wall7_clone = (GameObject)(GameObject.Instantiate(wall7_obj, new  Vector3(position.x , position.y , position.z ) , rot.transform.rotation));  
-					print(RuntimeServices.op_Addition("rndom number ",Rnd_number));
+					print("rndom number " + Rnd_number);
 					wall7 = true;            
 				}
 				if (Rnd_number == 8 && prev_rnd != Rnd_number)
 				{ 
 					wall8_clone = (GameObject)(GameObject.Instantiate(wall8_obj, new  Vector3(position.x , position.y , position.z ) , rot.transform.rotation));  
-					print(RuntimeServices.op_Addition("rndom number ",Rnd_number));
+					print("rndom number " + Rnd_number);
 					wall8 = true;            
 				}
 				if (Rnd_number == 9 && prev_rnd != Rnd_number)
 				{
 					wall9_clone = (GameObject)(GameObject.Instantiate(wall9_obj, new  Vector3(position.x , position.y , position.z ) , rot.transform.rotation));  
-					print(RuntimeServices.op_Addition("rndom number ",Rnd_number));
+					print("rndom number " + Rnd_number);
 					wall9 = true;            
 				}
 				if (Rnd_number == 10 && prev_rnd != Rnd_number)
 				{ 
 					wall10_clone = (GameObject)(GameObject.Instantiate(wall10_obj, new  Vector3(position.x , position.y , position.z ), rot.transform.rotation));  
-					print(RuntimeServices.op_Addition("rndom number ",Rnd_number));
+					print("rndom number " + Rnd_number);
 					wall10 = true;            
 				}
 				prev_rnd = Rnd_number;
@@ -511,19 +510,19 @@ public class player_movement : MonoBehaviour
 				// always read 0.
 				if (counter == 0 )
 				{
-					GUI.Label(new  Rect (Screen.width *0.24f,Screen.height * .34f , Screen.width * .5f , Screen.height * .1f),RuntimeServices.op_Addition(string.Empty,distance),MyStyle.customStyles[0] );    
+					GUI.Label(new  Rect (Screen.width *0.24f,Screen.height * .34f , Screen.width * .5f , Screen.height * .1f),"" + distance,MyStyle.customStyles[0] );    
 				}
 				if (counter > 0 )
 				{                                                    
-					GUI.Label(new  Rect (Screen.width *0.24f,Screen.height * .34f , Screen.width * .5f , Screen.height * .1f),RuntimeServices.op_Addition(string.Empty,distance * counter),MyStyle.customStyles[0] );    
+					GUI.Label(new  Rect (Screen.width *0.24f,Screen.height * .34f , Screen.width * .5f , Screen.height * .1f),"" + distance * counter,MyStyle.customStyles[0] );    
 				}            
 				
 				GUI.DrawTexture(new  Rect (Screen.width * 0.69f, Screen.height * 0.49f, Screen.width *.2f, Screen.height *.2f),trophy );                
 				
 				GUI.Label(new  Rect (Screen.width *0.23f,Screen.height * .52f , Screen.width * .5f , Screen.height * .1f),"Total Distance ",MyStyle.customStyles[10] );
-				GUI.Label(new  Rect (Screen.width *0.5f,Screen.height * .52f , Screen.width * .5f , Screen.height * .1f),RuntimeServices.op_Addition(string.Empty,distance) ,MyStyle.customStyles[10]);            
+				GUI.Label(new  Rect (Screen.width *0.5f,Screen.height * .52f , Screen.width * .5f , Screen.height * .1f),"" + distance ,MyStyle.customStyles[10]);            
 				GUI.Label(new  Rect (Screen.width *0.23f,Screen.height * .58f , Screen.width * .5f , Screen.height * .1f),"Hurdles",MyStyle.customStyles[10] );
-				GUI.Label(new  Rect (Screen.width *0.5f,Screen.height * .58f , Screen.width * .5f , Screen.height * .1f),RuntimeServices.op_Addition(string.Empty,counter) ,MyStyle.customStyles[10]);
+				GUI.Label(new  Rect (Screen.width *0.5f,Screen.height * .58f , Screen.width * .5f , Screen.height * .1f),"" + counter ,MyStyle.customStyles[10]);
 				GUI.Label(new  Rect (Screen.width *0.23f,Screen.height * .64f , Screen.width * .5f , Screen.height * .1f),"Total Score" ,MyStyle.customStyles[10]);
 				GUI.Label(new  Rect (Screen.width *0.5f,Screen.height * .64f , Screen.width * .5f , Screen.height * .1f),"Distance x Hurdles",MyStyle.customStyles[10] );                                                 
 				
