@@ -143,7 +143,7 @@ public class player_movement : MonoBehaviour
 		position = new  Vector3(empty.transform.position.x , 0  , 0);    //wall 1 orignal position in z axis
 		
 		// wait() overwrites second and min on its first call.
-		second = (int)(40) ;
+		second = 40;
 		min = 40;                  
 		wall2 = false;
 		wall3 = false;
@@ -193,39 +193,39 @@ public class player_movement : MonoBehaviour
 					// Instantiate names each copy "wall_N(Clone)", and Find returns one match per
 					// name, so only one live copy of each section moves per frame. Each lookup
 					// searches the whole scene.
-					GameObject.Find("wall_2(Clone)").transform.Translate(new  Vector3((int)(-acceleration) , 0 , 0 ) * Time.deltaTime  * speed);  
+					GameObject.Find("wall_2(Clone)").transform.Translate(new  Vector3(-acceleration , 0 , 0 ) * Time.deltaTime  * speed);  
 				}
 				if (GameObject.Find("wall_3(Clone)"))
 				{
-					GameObject.Find("wall_3(Clone)").transform.Translate(new  Vector3((int)(-acceleration) , 0 , 0  ) * Time.deltaTime  * speed); 
+					GameObject.Find("wall_3(Clone)").transform.Translate(new  Vector3(-acceleration , 0 , 0  ) * Time.deltaTime  * speed); 
 				}
 				if (GameObject.Find("wall_4(Clone)"))
 				{
-					GameObject.Find("wall_4(Clone)").transform.Translate(new  Vector3((int)(-acceleration ) , 0 , 0  ) * Time.deltaTime  * speed);   
+					GameObject.Find("wall_4(Clone)").transform.Translate(new  Vector3(-acceleration , 0 , 0  ) * Time.deltaTime  * speed);   
 				}
 				if (GameObject.Find("wall_5(Clone)"))
 				{
-					GameObject.Find("wall_5(Clone)").transform.Translate(new  Vector3((int)(-acceleration ) , 0 , 0  ) * Time.deltaTime  * speed);    
+					GameObject.Find("wall_5(Clone)").transform.Translate(new  Vector3(-acceleration , 0 , 0  ) * Time.deltaTime  * speed);    
 				}
 				if (GameObject.Find("wall_6(Clone)"))
 				{
-					GameObject.Find("wall_6(Clone)").transform.Translate(new  Vector3((int)(-acceleration) , 0 , 0  ) * Time.deltaTime  * speed);    
+					GameObject.Find("wall_6(Clone)").transform.Translate(new  Vector3(-acceleration , 0 , 0  ) * Time.deltaTime  * speed);    
 				}
 				if (GameObject.Find("wall_7(Clone)"))
 				{
-					GameObject.Find("wall_7(Clone)").transform.Translate(new  Vector3((int)(-acceleration) , 0 , 0  ) * Time.deltaTime  * speed);    
+					GameObject.Find("wall_7(Clone)").transform.Translate(new  Vector3(-acceleration , 0 , 0  ) * Time.deltaTime  * speed);    
 				}
 				if (GameObject.Find("wall_8(Clone)"))
 				{
-					GameObject.Find("wall_8(Clone)").transform.Translate(new  Vector3((int)(-acceleration) , 0 , 0  ) * Time.deltaTime  * speed);    
+					GameObject.Find("wall_8(Clone)").transform.Translate(new  Vector3(-acceleration , 0 , 0  ) * Time.deltaTime  * speed);    
 				}
 				if (GameObject.Find("wall_9(Clone)"))
 				{
-					GameObject.Find("wall_9(Clone)").transform.Translate(new  Vector3((int)(-acceleration) , 0 , 0  ) * Time.deltaTime  * speed);    
+					GameObject.Find("wall_9(Clone)").transform.Translate(new  Vector3(-acceleration , 0 , 0  ) * Time.deltaTime  * speed);    
 				}
 				if (GameObject.Find("wall_10(Clone)"))
 				{
-					GameObject.Find("wall_10(Clone)").transform.Translate(new  Vector3((int)(-acceleration) , 0 , 0  ) * Time.deltaTime  * speed);    
+					GameObject.Find("wall_10(Clone)").transform.Translate(new  Vector3(-acceleration , 0 , 0  ) * Time.deltaTime  * speed);    
 				}
 				
 				// to move cat relalative to player. because cat is not a child of the player
@@ -478,8 +478,6 @@ public class player_movement : MonoBehaviour
 	}
 	public void   OnGUI ()
 	{
-		bool is_to_push_again;
-		
 		
 		GUI. skin = MyStyle;
 		if (Startgame == false && wait_time == false)
@@ -552,19 +550,15 @@ public class player_movement : MonoBehaviour
 			if (GUI.Button(new  Rect (Screen.width*0.01f,Screen.height * .35f , Screen.width * .8f , Screen.height * .2f),"Ready to start",MyStyle.customStyles[1]))
 			{
 				GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
-				GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
-				GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
-				GetComponent<Rigidbody>().freezeRotation =    RigidbodyConstraints.FreezeRotation != 0;
+				GetComponent<Rigidbody>().freezeRotation = true;
 				GetComponent<Rigidbody>().useGravity = true;                
 				set_original_time();        
 				knife_touch = false;
 				wait_time = true;
 			}        
 		}        
-		is_to_push_again = true;
-		// is_to_push_again is always true here, so wait() runs on the Repaint event, once a frame,
-		// while the countdown is on.
-		if (wait_time == is_to_push_again && Event.current.type == EventType.Repaint)
+		// wait() runs on the Repaint event alone, once a frame, while the countdown is on.
+		if (wait_time == true && Event.current.type == EventType.Repaint)
 		{
 			wait();            
 		}        
@@ -589,7 +583,7 @@ public class player_movement : MonoBehaviour
 		
 		// game pause menu
 		// if player press on this pause button the game paused and the {pause_diaglog} will apears
-		if (diaglog == is_to_push_again)
+		if (diaglog == true)
 		{
 			// Resume clears pause, so Update moves the world again and the run animation restarts.
 			if (GUI.Button(new  Rect (Screen.width * 0.4f, Screen.height*0.33f, Screen.width * 0.2f , Screen.height * 0.1f),Resume_texture,MyStyle.customStyles[5]))    
@@ -689,13 +683,12 @@ public class player_movement : MonoBehaviour
 		// gameEnd to true stops Update movement and makes further collisions ignored. The timing
 		// is 3 s before the side camera, 4.1 s of the cat running and jumping, then 3 s more in
 		// call_eat, so the score board appears about 10 s after the crash.
-		int co = 0;                
 		AnimationType = 7;        
 		this.GetComponent<Animation>().Play("Death");
-		speed = (int)co;
+		speed = 0;
 		Instantiate(temp_plane , new Vector3(empty.transform.position.x - 8 , 4.09f , 0) , rot.transform.rotation);        
 		Instantiate(temp_wall , new Vector3(empty.transform.position.x - 8 , 8.000321f , 1.5f) ,temp_wall.transform.rotation);        
-		acceleration = (int)co;
+		acceleration = 0;
 		gameEnd = true;
 		yield return new WaitForSeconds(3);
 		MaincCamera.active = false;

@@ -130,7 +130,7 @@ namespace UnityEngine
         public float speed = 1;
     }
 
-    public enum RigidbodyConstraints { None, FreezeRotation }
+    public enum RigidbodyConstraints { None }
 
     public enum ForceMode { VelocityChange }
 
